@@ -1,0 +1,17 @@
+namespace EnhancedTextBox.My {
+    using System.CodeDom.Compiler;
+    using Microsoft.VisualBasic.CompilerServices;
+    using Microsoft.VisualBasic;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    
+    
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    [GeneratedCode("MyTemplate", "8.0.0.0")]
+    internal class MyComputer : Microsoft.VisualBasic.Devices.Computer {
+        [DebuggerHidden()]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public MyComputer() {
+        }
+    }
+}
