@@ -56,6 +56,8 @@ namespace EnhancedTextBox
 
         private ErrEventHandler ErrEvent;
 
+        private readonly ToolTip _errorBalloon = new ToolTip { IsBalloon = true, ToolTipIcon = ToolTipIcon.Error };
+
         public EnhancedTextBox()
         {
             this.LostFocus += EnhancedTextBox_LostFocus;
@@ -375,7 +377,7 @@ namespace EnhancedTextBox
 
         public void ShowErrorBalloon(string str)
         {
-
+            _errorBalloon.Show(str, this, Width / 2, Height, 3000);
         }
     }
 
