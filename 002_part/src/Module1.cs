@@ -1565,9 +1565,9 @@ internal partial class Module1
     {
         for (var i = nodays; i < cnt; i++)
         {
-            // Passing i as n_element takes the deviation of the nodays bars ending at i - 1, so
-            // bar i itself is not included.
-            var deviation = std_deviation2(nodays, i, b_pr);
+            // Passing i + 1 as n_element takes the deviation of the nodays bars ending at bar i, the
+            // same window as the middle line.
+            var deviation = std_deviation2(nodays, i + 1, b_pr);
             arr[i] = (float)((double)inp_arr[i] + (double)deviation * (double)std_dev);
             arr2[i] = (float)((double)inp_arr[i] - (double)deviation * (double)std_dev);
         }
