@@ -116,10 +116,10 @@ public class EnhancedTextBoxTests
     }
 
     [Fact]
-    public void PrecisionIsSkippedOutsideDecimalBoxesAndUnderARegularExpression()
+    public void PrecisionIsSkippedOutsideDecimalBoxesAndAppliedAfterAMatchingRegularExpression()
     {
         Assert.Equal("25", new Box(FilterTypes.IntegerNumeric, "25") { Precision = Precisions.TwoDecimal }.LoseFocus().Text);
-        Assert.Equal("2.5", new Box(FilterTypes.DecimalNumeric, "2.5") { Precision = Precisions.TwoDecimal, RegularExpression = "5$" }.LoseFocus().Text);
+        Assert.Equal("2.50", new Box(FilterTypes.DecimalNumeric, "2.5") { Precision = Precisions.TwoDecimal, RegularExpression = "5$" }.LoseFocus().Text);
     }
 
     [Fact]

@@ -317,7 +317,7 @@ namespace EnhancedTextBox
                     return;
                 }
             }
-            else
+
             {
                 //transform precision
                 if (_precision == Precisions.None | _filterType != FilterTypes.DecimalNumeric)
