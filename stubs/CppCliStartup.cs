@@ -13,9 +13,9 @@ namespace System.Runtime.CompilerServices
     }
 }
 
-internal unsafe struct g
+internal unsafe struct gcroot
 {
-    public void* cp;
+    public void* handle;
 }
 
 internal enum __enative_startup_state
@@ -25,7 +25,7 @@ internal enum __enative_startup_state
     __initialized
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
     internal static class Progress
     {
@@ -39,7 +39,7 @@ namespace d
 
     internal struct LanguageSupport
     {
-        public g cl;
+        public gcroot errorMessage;
     }
 
     internal class ThisModule
@@ -56,28 +56,27 @@ internal partial class Module1
 
     internal static __enative_startup_state __native_startup_state;
 
-    // cf: the per-process part is done. ch: the native part is done. cm: the C runtime was started
-    // here, which never happens in this build.
-    internal static bool cf;
+    internal static bool perProcessInitialized;
 
-    internal static bool ch;
+    internal static bool nativeInitialized;
 
-    internal static bool cm;
+    // The C runtime is never started here in this build, so this stays false.
+    internal static bool runtimeStartedHere;
 
     // The number of app domains in which the module is initialized.
-    internal static int ci;
+    internal static int appDomainCount;
 
     // Start and end of the encoded per-process exit table, and its number of slots.
-    internal static unsafe void* cu;
+    internal static unsafe void* __onexitbegin_m;
 
-    internal static unsafe void* cv;
+    internal static unsafe void* __onexitend_m;
 
-    internal static uint ct;
+    internal static uint __exit_list_size;
 
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static unsafe void ModuleConstructor()
     {
-        d.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         LanguageSupportCreate(&languageSupport);
         try
         {
@@ -107,36 +106,36 @@ internal partial class Module1
     }
 
     // The module has per-process start-up: its exit table and the RawDllMain attach.
-    internal static bool gp() => true;
+    internal static bool NeedsPerProcessInitialization() => true;
 
     // No native initializers in this build.
-    internal static bool gq() => false;
+    internal static bool NeedsNativeInitialization() => false;
 
-    internal static void gs()
+    internal static void InitializePerProcess()
     {
-        if (gp() && !cf)
+        if (NeedsPerProcessInitialization() && !perProcessInitialized)
         {
-            perProcessState = d.Progress.State.Started;
+            perProcessState = CrtImplementationDetails.Progress.State.Started;
             _initatexit_m();
             RawDllMainAttach();
-            perProcessState = d.Progress.State.Completed;
-            cf = true;
+            perProcessState = CrtImplementationDetails.Progress.State.Completed;
+            perProcessInitialized = true;
         }
     }
 
-    internal static unsafe void hg(d.LanguageSupport* self)
+    internal static unsafe void InitializeStages(CrtImplementationDetails.LanguageSupport* self)
     {
         isDefaultDomain = System.AppDomain.CurrentDomain.IsDefaultAppDomain();
-        vtablesState = d.Progress.State.Completed;
+        vtablesState = CrtImplementationDetails.Progress.State.Completed;
         if (IsInitializationPending())
         {
             InitializeDefaultDomain(self);
         }
 
-        nativeState = d.Progress.State.Completed;
-        perAppDomainState = d.Progress.State.Started;
+        nativeState = CrtImplementationDetails.Progress.State.Completed;
+        perAppDomainState = CrtImplementationDetails.Progress.State.Started;
         _initatexit_app_domain();
-        perAppDomainState = d.Progress.State.Completed;
+        perAppDomainState = CrtImplementationDetails.Progress.State.Completed;
         initialized = 1;
         RegisterUnloadEvents(self);
     }
@@ -147,7 +146,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int _atexit_m(delegate*<void> fn)
     {
-        if (cu == null)
+        if (__onexitbegin_m == null)
         {
             return -1;
         }
@@ -155,18 +154,18 @@ internal partial class Module1
         EnterLock();
         try
         {
-            var begin = (void**)_decode_pointer(cu);
-            var end = (void**)_decode_pointer(cv);
-            if (end - begin == ct)
+            var begin = (void**)_decode_pointer(__onexitbegin_m);
+            var end = (void**)_decode_pointer(__onexitend_m);
+            if (end - begin == __exit_list_size)
             {
-                begin = (void**)System.Runtime.InteropServices.Marshal.ReAllocHGlobal((System.IntPtr)begin, (System.IntPtr)(2 * ct * sizeof(void*))).ToPointer();
-                end = begin + ct;
-                ct *= 2;
-                cu = _encode_pointer(begin);
+                begin = (void**)System.Runtime.InteropServices.Marshal.ReAllocHGlobal((System.IntPtr)begin, (System.IntPtr)(2 * __exit_list_size * sizeof(void*))).ToPointer();
+                end = begin + __exit_list_size;
+                __exit_list_size *= 2;
+                __onexitbegin_m = _encode_pointer(begin);
             }
 
             *end = _encode_pointer(fn);
-            cv = _encode_pointer(end + 1);
+            __onexitend_m = _encode_pointer(end + 1);
         }
         finally
         {
@@ -178,7 +177,7 @@ internal partial class Module1
 
     internal static unsafe void _exit_callback()
     {
-        RunExitTable(ref cu, ref cv, ref ct);
+        RunExitTable(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size);
     }
 
     internal static unsafe void _app_exit_callback()
@@ -210,23 +209,23 @@ internal partial class Module1
         ReleaseLock();
     }
 
-    internal static unsafe void hk()
+    internal static unsafe void TearDownProcess()
     {
         DefaultDomainExitCallback(null);
     }
 
-    internal static unsafe void hx(object o)
+    internal static unsafe void SetLockObject(object o)
     {
         lockHandle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(o)).ToPointer();
     }
 
-    internal static object hy()
+    internal static object GetLockObject()
     {
         var handle = GetLockHandle();
         return handle == null ? null : ((System.Runtime.InteropServices.GCHandle)handle).Target;
     }
 
-    internal static unsafe void hz()
+    internal static unsafe void DestroyLock()
     {
         var handle = GetLockHandle();
         if (handle != null)

@@ -180,12 +180,12 @@ public unsafe class RuntimeTests
     public void ModuleIsInitializedAndCountedOnLoad()
     {
         Assert.Equal(1, Module1.initialized);
-        Assert.Equal(1, Module1.ci);
-        Assert.True(Module1.cf);
+        Assert.Equal(1, Module1.appDomainCount);
+        Assert.True(Module1.perProcessInitialized);
         Assert.True(Module1.IsLockInitialized());
         Assert.Equal(2, Module1.lockCount);
-        Assert.Equal(d.Progress.State.Completed, Module1.perProcessState);
-        Assert.Equal(d.Progress.State.Completed, Module1.perAppDomainState);
+        Assert.Equal(CrtImplementationDetails.Progress.State.Completed, Module1.perProcessState);
+        Assert.Equal(CrtImplementationDetails.Progress.State.Completed, Module1.perAppDomainState);
     }
 
     [Fact]
@@ -199,7 +199,7 @@ public unsafe class RuntimeTests
         }
 
         Assert.Equal(0, Module1._atexit_m(&ExitLast));
-        Assert.Equal(64u, Module1.ct);
+        Assert.Equal(64u, Module1.__exit_list_size);
 
         Module1._exit_callback();
         Assert.Equal(42, ExitCalls.Count);
@@ -208,8 +208,8 @@ public unsafe class RuntimeTests
         Assert.Equal(-1, Module1._atexit_m(&ExitFirst));
 
         // Sets the per-process part up again, as the module's start-up does.
-        Module1.cf = false;
-        Module1.gs();
+        Module1.perProcessInitialized = false;
+        Module1.InitializePerProcess();
         ModuleIsInitializedAndCountedOnLoad();
     }
 
@@ -221,8 +221,8 @@ public unsafe class RuntimeTests
         Module1.DomainUnload(null, EventArgs.Empty);
         Module1.DomainUnload(null, EventArgs.Empty);
         Assert.Equal(new[] { "last" }, ExitCalls);
-        Assert.Equal(0, Module1.ci);
-        Assert.False(Module1.cf);
+        Assert.Equal(0, Module1.appDomainCount);
+        Assert.False(Module1.perProcessInitialized);
         Assert.False(Module1.IsLockInitialized());
 
         // Starts the module again, as loading it does.

@@ -4,22 +4,22 @@ internal partial class Module1
     internal static int uninitialized;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static d.Progress.State perAppDomainState;
+    internal static CrtImplementationDetails.Progress.State perAppDomainState;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool isDefaultDomain;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static d.Progress.State nativeState;
+    internal static CrtImplementationDetails.Progress.State nativeState;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int initialized;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static d.Progress.State vtablesState;
+    internal static CrtImplementationDetails.Progress.State vtablesState;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static d.Progress.State perProcessState;
+    internal static CrtImplementationDetails.Progress.State perProcessState;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
@@ -868,8 +868,8 @@ internal partial class Module1
 
     internal static bool IsInitializationPending()
     {
-        return (gp() && !cf)
-            || (gq() && !ch && __native_startup_state == __enative_startup_state.__uninitialized);
+        return (NeedsPerProcessInitialization() && !perProcessInitialized)
+            || (NeedsNativeInitialization() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized);
     }
 
     internal static void ResetInitialized()
@@ -889,35 +889,35 @@ internal partial class Module1
 
     internal static void ResetVtablesState()
     {
-        vtablesState = d.Progress.State.NotStarted;
+        vtablesState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetNativeState()
     {
-        nativeState = d.Progress.State.NotStarted;
+        nativeState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetPerProcessState()
     {
-        perProcessState = d.Progress.State.NotStarted;
+        perProcessState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetPerAppDomainState()
     {
-        perAppDomainState = d.Progress.State.NotStarted;
+        perAppDomainState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
-    internal static unsafe void InitializeDefaultDomain(d.LanguageSupport* self)
+    internal static unsafe void InitializeDefaultDomain(CrtImplementationDetails.LanguageSupport* self)
     {
         // The message is stored first, so a failure in the next step reports the stage in which it
         // happened.
-        HandleSetText(&self->cl, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        gs();
+        HandleSetText(&self->errorMessage, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        InitializePerProcess();
     }
 
-    internal static unsafe void RegisterUnloadEvents(d.LanguageSupport* self)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* self)
     {
-        HandleSetText(&self->cl, "The C++ module failed to load during registration for the unload events.\n");
+        HandleSetText(&self->errorMessage, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(DomainUnload);
     }
 
@@ -928,20 +928,20 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the exit callbacks, then resets the startup flags so that native startup can run again.
-    /// _cexit runs only when cm shows the CRT was started here.
+    /// _cexit runs only when runtimeStartedHere shows the CRT was started here.
     /// </summary>
     internal static unsafe int DefaultDomainExitCallback(void* cookie)
     {
         _exit_callback();
-        cf = false;
-        if (cm)
+        perProcessInitialized = false;
+        if (runtimeStartedHere)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            cm = false;
+            runtimeStartedHere = false;
         }
 
-        ch = false;
+        nativeInitialized = false;
         return 0;
     }
 
@@ -953,29 +953,29 @@ internal partial class Module1
         // unload event from running the exit callbacks again.
         if (0 != initialized && 0 == System.Threading.Interlocked.Exchange(ref uninitialized, 1))
         {
-            // Only the last domain to leave, when ci reaches 0, runs the process-wide teardown in
-            // hk.
-            var lastDomain = 0 == System.Threading.Interlocked.Decrement(ref ci);
+            // Only the last domain to leave, when appDomainCount reaches 0, runs the process-wide
+            // teardown in TearDownProcess.
+            var lastDomain = 0 == System.Threading.Interlocked.Decrement(ref appDomainCount);
             _app_exit_callback();
             if (lastDomain)
             {
-                hk();
+                TearDownProcess();
             }
         }
     }
 
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void Cleanup(d.LanguageSupport* self, System.Exception innerException)
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* self, System.Exception innerException)
     {
         try
         {
             // Mirrors the increment made in Initialize. The last domain out also tears down
             // process-wide state.
-            var lastDomain = 0 == System.Threading.Interlocked.Decrement(ref ci);
+            var lastDomain = 0 == System.Threading.Interlocked.Decrement(ref appDomainCount);
             InvokeAppExitCallback();
             if (lastDomain)
             {
-                hk();
+                TearDownProcess();
             }
         }
         catch (System.Exception ex)
@@ -989,17 +989,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts this domain in ci before running the rest of the startup. A failure undoes the count
-    /// through Cleanup and then reports the stage text stored in cl.
+    /// Counts this domain in appDomainCount before running the rest of the startup. A failure undoes
+    /// the count through Cleanup and then reports the stage text stored in errorMessage.
     /// </summary>
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void Initialize(d.LanguageSupport* self)
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* self)
     {
         var incremented = false;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            HandleSetText(&self->cl, "The C++ module failed to load.\n");
+            HandleSetText(&self->errorMessage, "The C++ module failed to load.\n");
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
             // The increment and the flag are inside a finally of a constrained region, so an
             // asynchronous abort cannot separate them. Without this, Cleanup could decrement a
@@ -1009,11 +1009,11 @@ internal partial class Module1
             }
             finally
             {
-                System.Threading.Interlocked.Increment(ref ci);
+                System.Threading.Interlocked.Increment(ref appDomainCount);
                 incremented = true;
             }
 
-            hg(self);
+            InitializeStages(self);
         }
         catch (System.Exception ex)
         {
@@ -1022,7 +1022,7 @@ internal partial class Module1
                 Cleanup(self, ex);
             }
 
-            ThrowModuleLoadException(HandleGetText(&self->cl), ex);
+            ThrowModuleLoadException(HandleGetText(&self->errorMessage), ex);
         }
         catch
         {
@@ -1031,51 +1031,51 @@ internal partial class Module1
                 Cleanup(self, null);
             }
 
-            ThrowModuleLoadException(HandleGetText(&self->cl), null);
+            ThrowModuleLoadException(HandleGetText(&self->errorMessage), null);
         }
     }
 
-    internal static unsafe d.LanguageSupport* LanguageSupportCreate(d.LanguageSupport* self)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportCreate(CrtImplementationDetails.LanguageSupport* self)
     {
-        HandleCreate(&self->cl);
+        HandleCreate(&self->errorMessage);
         return self;
     }
 
-    internal static unsafe void LanguageSupportDestroy(d.LanguageSupport* self)
+    internal static unsafe void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* self)
     {
-        HandleDestroy(&self->cl);
+        HandleDestroy(&self->errorMessage);
     }
 
     /// <summary>
     /// The GCHandle holds the current failure message for the native struct. It must be freed by
     /// HandleDestroy, or the handle leaks.
     /// </summary>
-    internal static unsafe g* HandleCreate(g* self)
+    internal static unsafe gcroot* HandleCreate(gcroot* self)
     {
         var handlePointer = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-        self->cp = (void*)handlePointer;
+        self->handle = (void*)handlePointer;
         return self;
     }
 
-    internal static unsafe void HandleDestroy(g* self)
+    internal static unsafe void HandleDestroy(gcroot* self)
     {
-        var handlePointer = (System.IntPtr)self->cp;
+        var handlePointer = (System.IntPtr)self->handle;
         var handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
         handle.Free();
-        self->cp = null;
+        self->handle = null;
     }
 
-    internal static unsafe g* HandleSetText(g* self, string t)
+    internal static unsafe gcroot* HandleSetText(gcroot* self, string t)
     {
-        var handlePointer = (System.IntPtr)self->cp;
+        var handlePointer = (System.IntPtr)self->handle;
         var handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
         handle.Target = t;
         return self;
     }
 
-    internal static unsafe string HandleGetText(g* self)
+    internal static unsafe string HandleGetText(gcroot* self)
     {
-        var handlePointer = (System.IntPtr)self->cp;
+        var handlePointer = (System.IntPtr)self->handle;
         var handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
         return (string)handle.Target;
     }
@@ -1093,7 +1093,7 @@ internal partial class Module1
 
     internal static bool IsLockInitialized()
     {
-        return null != hy();
+        return null != GetLockObject();
     }
 
     /// <summary>
@@ -1106,7 +1106,7 @@ internal partial class Module1
         {
             var lockObject = new object();
             lockHandle = null;
-            hx(lockObject);
+            SetLockObject(lockObject);
             lockCount = 0;
         }
 
@@ -1118,7 +1118,7 @@ internal partial class Module1
         var result = false;
         if (IsLockInitialized())
         {
-            System.Threading.Monitor.Enter(hy());
+            System.Threading.Monitor.Enter(GetLockObject());
             result = true;
         }
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
         var result = false;
         if (IsLockInitialized())
         {
-            System.Threading.Monitor.Exit(hy());
+            System.Threading.Monitor.Exit(GetLockObject());
             result = true;
         }
 
@@ -1144,14 +1144,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// When the last reference is released, the lock is torn down by hz.
+    /// When the last reference is released, the lock is torn down by DestroyLock.
     /// </summary>
     internal static void ReleaseLock()
     {
         lockCount--;
         if (lockCount == 0)
         {
-            hz();
+            DestroyLock();
         }
     }
 
@@ -1166,9 +1166,9 @@ internal partial class Module1
         if (EnsureLock() == flag)
         {
             var memory = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(void*));
-            cu = (delegate*<void>*)_encode_pointer(memory.ToPointer());
-            cv = cu;
-            ct = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
 
@@ -1191,7 +1191,7 @@ internal partial class Module1
 
     internal static System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(d.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
