@@ -23,18 +23,15 @@ internal struct stat
 
 namespace std
 {
-    internal struct n
+    internal struct basic_string
     {
     }
 }
 
-namespace c
+// A MAX_PATH (260) byte path buffer: CopyPath writes up to that much into it.
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 260)]
+internal struct PathBuffer
 {
-    // A MAX_PATH (260) byte path buffer: CopyPath writes up to that much into it.
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 260)]
-    internal struct az
-    {
-    }
 }
 
 internal partial class Module1

@@ -26,7 +26,7 @@ public unsafe class RuntimeTests
     {
         foreach (var text in new[] { "short text", new string('x', 300) })
         {
-            var wide = new ATL.ax();
+            var wide = new ATL.CA2WEX();
             fixed (byte* psz = Ansi(text))
             {
                 Module1.AnsiToWideCreate(&wide, (sbyte*)psz);
@@ -35,7 +35,7 @@ public unsafe class RuntimeTests
             Assert.Equal(text.Length <= 127, Module1.AnsiToWideGet(&wide) == (char*)((byte*)&wide + 4));
             Assert.Equal(text, new string(Module1.AnsiToWideGet(&wide)));
 
-            var ansi = new ATL.ay();
+            var ansi = new ATL.CW2AEX();
             Module1.WideToAnsiCreate(&ansi, Module1.AnsiToWideGet(&wide));
             Assert.Equal(text.Length < 32, Module1.WideToAnsiGet(&ansi) == (sbyte*)((byte*)&ansi + 4));
             Assert.Equal(text, new string(Module1.WideToAnsiGet(&ansi)));
@@ -43,10 +43,10 @@ public unsafe class RuntimeTests
             Module1.AnsiToWideDestroy(&wide);
         }
 
-        var none = new ATL.ax();
+        var none = new ATL.CA2WEX();
         Module1.AnsiToWideCreate(&none, null);
         Assert.True(Module1.AnsiToWideGet(&none) == null);
-        var noneAnsi = new ATL.ay();
+        var noneAnsi = new ATL.CW2AEX();
         Module1.WideToAnsiCreate(&noneAnsi, null);
         Assert.True(Module1.WideToAnsiGet(&noneAnsi) == null);
     }
@@ -76,7 +76,7 @@ public unsafe class RuntimeTests
     [Fact]
     public void CopyPathRefusesASourceLongerThanMaxPath()
     {
-        var destination = new c.az();
+        var destination = new PathBuffer();
         var path = (sbyte*)&destination;
         fixed (byte* source = Ansi("/tmp/bars.txt"))
         {
@@ -97,7 +97,7 @@ public unsafe class RuntimeTests
     {
         fixed (char* text = "abc", same = "abc", other = "abd")
         {
-            var cstring = new ATL.ah { text = text };
+            var cstring = new ATL.CStringT { text = text };
             Assert.True(Module1.StringEquals(&cstring, same));
             Assert.False(Module1.StringEquals(&cstring, other));
         }
@@ -171,8 +171,8 @@ public unsafe class RuntimeTests
     {
         var post = new PostDllMain();
         Module1.PostDllMainCreate(&post);
-        Assert.Equal(1, post.cj);
-        Assert.True(post.ck == Module1.AfxGetInstanceHandleHelper());
+        Assert.Equal(1, post.isModuleDll);
+        Assert.True(post.instance == Module1.AfxGetInstanceHandleHelper());
         Module1.PostDllMainDestroy(&post);
     }
 

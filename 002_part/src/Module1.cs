@@ -128,14 +128,14 @@ internal partial class Module1
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe void StdStringDestroy(
-        std.n* p0
+        std.basic_string* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"msvcp90.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe sbyte* StdStringGetText(
-        std.n* p0
+        std.basic_string* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"msvcrt.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
@@ -185,15 +185,15 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringCreate(
-        ATL.ah* p0
+    public static extern unsafe ATL.CStringT* StringCreate(
+        ATL.CStringT* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe void StringDestroy(
-        ATL.ah* p0
+        ATL.CStringT* p0
     );
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -209,16 +209,16 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringCreateFrom(
-        ATL.ah* p0,
+    public static extern unsafe ATL.CStringT* StringCreateFrom(
+        ATL.CStringT* p0,
         char* p1
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringCreateFrom(
-        ATL.ah* p0,
+    public static extern unsafe ATL.CStringT* StringCreateFrom(
+        ATL.CStringT* p0,
         sbyte* p1
     );
 
@@ -226,13 +226,13 @@ internal partial class Module1
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe uint StdStringLength(
-        std.n* p0
+        std.basic_string* p0
     );
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static unsafe partial int StringCompare(
-        ATL.ah* p0,
+        ATL.CStringT* p0,
         char* p1
     );
 
@@ -304,17 +304,17 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"msvcp90.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe std.n* StdStringCreate(
-        std.n* p0,
+    public static extern unsafe std.basic_string* StdStringCreate(
+        std.basic_string* p0,
         sbyte* p1
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringAssign(
-        ATL.ah* p0,
-        ATL.ah* p1
+    public static extern unsafe ATL.CStringT* StringAssign(
+        ATL.CStringT* p0,
+        ATL.CStringT* p1
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
@@ -419,9 +419,9 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringCreate(
-        ATL.ah* p0,
-        ATL.ah* p1
+    public static extern unsafe ATL.CStringT* StringCreate(
+        ATL.CStringT* p0,
+        ATL.CStringT* p1
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
@@ -452,8 +452,8 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringCreate(
-        ATL.ah* p0,
+    public static extern unsafe ATL.CStringT* StringCreate(
+        ATL.CStringT* p0,
         char* p1
     );
 
@@ -587,14 +587,14 @@ internal partial class Module1
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe int TextGetLength(
-        ATL.ai* p0
+        ATL.CSimpleStringT* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringAssign(
-        ATL.ah* p0,
+    public static extern unsafe ATL.CStringT* StringAssign(
+        ATL.CStringT* p0,
         char* p1
     );
 
@@ -627,7 +627,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe char* TextGetBuffer(
-        ATL.ai* p0
+        ATL.CSimpleStringT* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
@@ -653,16 +653,16 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ah* StringAssign(
-        ATL.ah* p0,
+    public static extern unsafe ATL.CStringT* StringAssign(
+        ATL.CStringT* p0,
         sbyte* p1
     );
 
     [System.Runtime.InteropServices.DllImport(@"mfc90u.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
-    public static extern unsafe ATL.ai* TextCreate(
-        ATL.ai* p0,
+    public static extern unsafe ATL.CSimpleStringT* TextCreate(
+        ATL.CSimpleStringT* p0,
         ATL.IAtlStringMgr* p1
     );
 
@@ -674,7 +674,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     public static extern unsafe void TextDestroy(
-        ATL.ai* p0
+        ATL.CSimpleStringT* p0
     );
 
     [System.Runtime.InteropServices.DllImport(@"msvcrt.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
@@ -801,10 +801,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe PostDllMain* PostDllMainCreate(PostDllMain* self)
     {
-        self->cj = AfxIsModuleDll();
+        self->isModuleDll = AfxIsModuleDll();
         var instance = AfxGetInstanceHandleHelper();
-        self->ck = instance;
-        if (0 != self->cj)
+        self->instance = instance;
+        if (0 != self->isModuleDll)
         {
             InternalDllMain(instance, 1u, null);
         }
@@ -814,9 +814,9 @@ internal partial class Module1
 
     internal static unsafe void PostDllMainDestroy(PostDllMain* self)
     {
-        if (0 != self->cj)
+        if (0 != self->isModuleDll)
         {
-            InternalDllMain(self->ck, 0u, null);
+            InternalDllMain(self->instance, 0u, null);
         }
     }
 
@@ -1849,71 +1849,71 @@ internal partial class Module1
         return state;
     }
 
-    internal static unsafe bool StringEquals(ATL.ah* str1, char* psz2)
+    internal static unsafe bool StringEquals(ATL.CStringT* str1, char* psz2)
     {
         return 0 == StringCompare(str1, psz2);
     }
 
-    internal static unsafe ATL.ax* AnsiToWideCreate(ATL.ax* self, sbyte* psz)
+    internal static unsafe ATL.CA2WEX* AnsiToWideCreate(ATL.CA2WEX* self, sbyte* psz)
     {
-        // am points either into the inline buffer 4 bytes into this object or to a heap block.
+        // m_psz points either into the inline buffer 4 bytes into this object or to a heap block.
         // Destroy frees only the heap case.
-        self->am = (char*)((nint)self + 4);
+        self->m_psz = (char*)((nint)self + 4);
         AnsiToWideConvert(self, psz, GetConversionCodePage());
         return self;
     }
 
-    internal static unsafe void AnsiToWideDestroy(ATL.ax* self)
+    internal static unsafe void AnsiToWideDestroy(ATL.CA2WEX* self)
     {
-        FreeWideBuffer(self->am, (char*)((nint)self + 4), 128);
+        FreeWideBuffer(self->m_psz, (char*)((nint)self + 4), 128);
     }
 
-    internal static unsafe char* AnsiToWideGet(ATL.ax* self)
+    internal static unsafe char* AnsiToWideGet(ATL.CA2WEX* self)
     {
-        return (char*)self->am;
+        return (char*)self->m_psz;
     }
 
-    internal static unsafe ATL.ay* WideToAnsiCreate(ATL.ay* self, char* psz)
+    internal static unsafe ATL.CW2AEX* WideToAnsiCreate(ATL.CW2AEX* self, char* psz)
     {
-        self->ao = (sbyte*)((nint)self + 4);
+        self->m_psz = (sbyte*)((nint)self + 4);
         WideToAnsiConvert(self, psz, GetConversionCodePage());
         return self;
     }
 
-    internal static unsafe void WideToAnsiDestroy(ATL.ay* self)
+    internal static unsafe void WideToAnsiDestroy(ATL.CW2AEX* self)
     {
-        FreeAnsiBuffer(self->ao, (sbyte*)((nint)self + 4), 128);
+        FreeAnsiBuffer(self->m_psz, (sbyte*)((nint)self + 4), 128);
     }
 
-    internal static unsafe sbyte* WideToAnsiGet(ATL.ay* self)
+    internal static unsafe sbyte* WideToAnsiGet(ATL.CW2AEX* self)
     {
-        return (sbyte*)self->ao;
+        return (sbyte*)self->m_psz;
     }
 
     /// <summary>
     /// Converts ANSI text to UTF-16, using the inline 128-char buffer when it fits and a heap
     /// buffer otherwise. A null input gives a null result with no allocation.
     /// </summary>
-    internal static unsafe void AnsiToWideConvert(ATL.ax* self, sbyte* psz, uint nCodePage)
+    internal static unsafe void AnsiToWideConvert(ATL.CA2WEX* self, sbyte* psz, uint nCodePage)
     {
         if (psz == null)
         {
-            self->am = null;
+            self->m_psz = null;
             return;
         }
 
         // The +1 includes the terminator, so the output is null-terminated too.
         var sourceLength = lstrlenA(psz) + 1;
         var bufferLength = sourceLength;
-        AllocateWideBuffer((char**)(&self->am), bufferLength, (char*)((nint)self + 4), 128);
-        var failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->am, bufferLength);
+        AllocateWideBuffer((char**)(&self->m_psz), bufferLength, (char*)((nint)self + 4), 128);
+        var failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->m_psz, bufferLength);
         // 122 is ERROR_INSUFFICIENT_BUFFER. The method asks for the exact size, grows the buffer
         // and tries once more. Any other failure throws.
         if (failed && GetLastError() == 122)
         {
             bufferLength = MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, null, 0);
-            AllocateWideBuffer((char**)(&self->am), bufferLength, (char*)((nint)self + 4), 128);
-            failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->am, bufferLength);
+            AllocateWideBuffer((char**)(&self->m_psz), bufferLength, (char*)((nint)self + 4), 128);
+            failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->m_psz, bufferLength);
         }
 
         if (failed)
@@ -1926,23 +1926,23 @@ internal partial class Module1
     /// Converts UTF-16 to ANSI. The first guess of 4 bytes per char covers multibyte code pages, so
     /// the retry for ERROR_INSUFFICIENT_BUFFER is seldom needed.
     /// </summary>
-    internal static unsafe void WideToAnsiConvert(ATL.ay* self, char* psz, uint nConvertCodePage)
+    internal static unsafe void WideToAnsiConvert(ATL.CW2AEX* self, char* psz, uint nConvertCodePage)
     {
         if (psz == null)
         {
-            self->ao = null;
+            self->m_psz = null;
             return;
         }
 
         var sourceLength = lstrlenW(psz) + 1;
         var bufferLength = sourceLength * 4;
-        AllocateAnsiBuffer((sbyte**)(&self->ao), bufferLength, (sbyte*)((nint)self + 4), 128);
-        var failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->ao, bufferLength, null, null);
+        AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
+        var failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->m_psz, bufferLength, null, null);
         if (failed && GetLastError() == 122)
         {
             bufferLength = WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, null, 0, null, null);
-            AllocateAnsiBuffer((sbyte**)(&self->ao), bufferLength, (sbyte*)((nint)self + 4), 128);
-            failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->ao, bufferLength, null, null);
+            AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
+            failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->m_psz, bufferLength, null, null);
         }
 
         if (failed)
@@ -1951,7 +1951,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int CopyPath(c.az* _Dest, sbyte* _Source)
+    internal static unsafe int CopyPath(PathBuffer* _Dest, sbyte* _Source)
     {
         // Copies into a buffer of 260 chars, which is MAX_PATH. strcpy_s fails rather than
         // truncating a longer source.
@@ -2173,7 +2173,7 @@ internal partial class Module1
 
     internal static unsafe ATL.COleDateTime* DateTimeCreate(ATL.COleDateTime* self, int nYear, int nMonth, int nDay, int nHour, int nMin, int nSec)
     {
-        kb(self, nYear, nMonth, nDay, nHour, nMin, nSec);
+        DateTimeSetDateTime(self, nYear, nMonth, nDay, nHour, nMin, nSec);
         return self;
     }
 
@@ -2184,19 +2184,19 @@ internal partial class Module1
 
     internal static unsafe ATL.COleDateTime* DateTimeNow(ATL.COleDateTime* self)
     {
-        jq(self, _time64(null));
+        DateTimeFromTime64(self, _time64(null));
         var result = self;
         return result;
     }
 
     internal static unsafe int DateTimeFromSystemTime(ATL.COleDateTime* self, _SYSTEMTIME* systimeSrc)
     {
-        return jz(systimeSrc, &self->m_dt);
+        return AtlConvertSystemTimeToVariantTime(systimeSrc, &self->m_dt);
     }
 
     internal static unsafe int DateTimeSetDate(ATL.COleDateTime* self, int nYear, int nMonth, int nDay)
     {
-        return kb(self, nYear, nMonth, nDay, 0, 0, 0);
+        return DateTimeSetDateTime(self, nYear, nMonth, nDay, 0, 0, 0);
     }
 
     internal static unsafe void ObjectDestroy(CObject* self)
@@ -2205,7 +2205,7 @@ internal partial class Module1
 
     internal static unsafe void ExceptionDestroy(CException* self)
     {
-        ObjectDestroy(&self->ce);
+        ObjectDestroy(&self->baseObject);
     }
 
     internal static unsafe void OperatorDelete(void* p)
