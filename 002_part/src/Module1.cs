@@ -1161,9 +1161,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int _initatexit_m()
     {
-        var flag = true;
         var result = 0;
-        if (EnsureLock() == flag)
+        if (EnsureLock())
         {
             var memory = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(void*));
             __onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
@@ -1177,8 +1176,7 @@ internal partial class Module1
 
     internal static unsafe int _initatexit_app_domain()
     {
-        var flag = true;
-        if (EnsureLock() == flag)
+        if (EnsureLock())
         {
             var memory = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(void*));
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(memory.ToPointer());
@@ -1401,11 +1399,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Exponential average of b_pr seeded with b_pr[0], with alpha = 2 / (nod_ays + 1). Unlike
-    /// simavg, every slot from 0 on is filled. The series must be longer than nod_ays, or the
+    /// Exponential average of b_pr seeded with b_pr[0], with alpha = 2 / (no_days + 1). Unlike
+    /// simavg, every slot from 0 on is filled. The series must be longer than no_days, or the
     /// output stays all zero.
     /// </summary>
-    internal static unsafe void expo_avg(int nod_ays, float* arr, int inp, int cnt, float* b_pr, float VS)
+    internal static unsafe void expo_avg(int no_days, float* arr, int inp, int cnt, float* b_pr, float VS)
     {
         var i = 0;
         for (i = 0; i < cnt; i++)
@@ -1413,7 +1411,7 @@ internal partial class Module1
             arr[i] = 0.0f;
         }
 
-        if (nod_ays >= cnt)
+        if (no_days >= cnt)
         {
             return;
         }
@@ -1424,7 +1422,7 @@ internal partial class Module1
         for (i++; i < cnt; i++)
         {
             var current = b_pr[i];
-            arr[i] = (float)(((double)(current - previous) * 2.0 / (float)(nod_ays + 1)) + (double)previous);
+            arr[i] = (float)(((double)(current - previous) * 2.0 / (float)(no_days + 1)) + (double)previous);
             previous = arr[i];
         }
 
@@ -1441,7 +1439,7 @@ internal partial class Module1
     /// Same as expo_avg, but reads double prices. Each price is narrowed to float before it is
     /// used.
     /// </summary>
-    internal static unsafe void expo_avg_double(int nod_ays, float* arr, int inp, int cnt, double* b_pr, float VS)
+    internal static unsafe void expo_avg_double(int no_days, float* arr, int inp, int cnt, double* b_pr, float VS)
     {
         var i = 0;
         for (i = 0; i < cnt; i++)
@@ -1449,7 +1447,7 @@ internal partial class Module1
             arr[i] = 0.0f;
         }
 
-        if (nod_ays >= cnt)
+        if (no_days >= cnt)
         {
             return;
         }
@@ -1460,7 +1458,7 @@ internal partial class Module1
         for (i++; i < cnt; i++)
         {
             var current = (float)b_pr[i];
-            arr[i] = (float)(((double)(current - previous) * 2.0 / (float)(nod_ays + 1)) + (double)previous);
+            arr[i] = (float)(((double)(current - previous) * 2.0 / (float)(no_days + 1)) + (double)previous);
             previous = arr[i];
         }
 
@@ -1909,7 +1907,7 @@ internal partial class Module1
         var failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->m_psz, bufferLength);
         // 122 is ERROR_INSUFFICIENT_BUFFER. The method asks for the exact size, grows the buffer
         // and tries once more. Any other failure throws.
-        if (failed && GetLastError() == 122)
+        if (failed && GetLastError() == ErrorInsufficientBuffer)
         {
             bufferLength = MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, null, 0);
             AllocateWideBuffer((char**)(&self->m_psz), bufferLength, (char*)((nint)self + 4), 128);
@@ -1938,7 +1936,7 @@ internal partial class Module1
         var bufferLength = sourceLength * 4;
         AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
         var failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->m_psz, bufferLength, null, null);
-        if (failed && GetLastError() == 122)
+        if (failed && GetLastError() == ErrorInsufficientBuffer)
         {
             bufferLength = WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, null, 0, null, null);
             AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
@@ -2185,8 +2183,7 @@ internal partial class Module1
     internal static unsafe ATL.COleDateTime* DateTimeNow(ATL.COleDateTime* self)
     {
         DateTimeFromTime64(self, _time64(null));
-        var result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe int DateTimeFromSystemTime(ATL.COleDateTime* self, _SYSTEMTIME* systimeSrc)
@@ -2259,8 +2256,7 @@ internal partial class Module1
     {
         self->m_dt = dtSrc;
         self->m_status = ATL.COleDateTime.DateTimeStatus.valid;
-        var result = self;
-        return result;
+        return self;
     }
 
     internal static float abs(float _X)
