@@ -1165,7 +1165,7 @@ internal partial class Module1
         if (EnsureLock())
         {
             var memory = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(void*));
-            __onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+            __onexitbegin_m = _encode_pointer(memory.ToPointer());
             __onexitend_m = __onexitbegin_m;
             __exit_list_size = 32u;
             result = 1;
@@ -1179,7 +1179,7 @@ internal partial class Module1
         if (EnsureLock())
         {
             var memory = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * sizeof(void*));
-            __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+            __onexitbegin_app_domain = _encode_pointer(memory.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32u;
         }
@@ -1868,7 +1868,7 @@ internal partial class Module1
 
     internal static unsafe char* AnsiToWideGet(ATL.CA2WEX* self)
     {
-        return (char*)self->m_psz;
+        return self->m_psz;
     }
 
     internal static unsafe ATL.CW2AEX* WideToAnsiCreate(ATL.CW2AEX* self, char* psz)
@@ -1885,7 +1885,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* WideToAnsiGet(ATL.CW2AEX* self)
     {
-        return (sbyte*)self->m_psz;
+        return self->m_psz;
     }
 
     /// <summary>
@@ -1903,15 +1903,15 @@ internal partial class Module1
         // The +1 includes the terminator, so the output is null-terminated too.
         var sourceLength = lstrlenA(psz) + 1;
         var bufferLength = sourceLength;
-        AllocateWideBuffer((char**)(&self->m_psz), bufferLength, (char*)((nint)self + 4), 128);
-        var failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->m_psz, bufferLength);
+        AllocateWideBuffer(&self->m_psz, bufferLength, (char*)((nint)self + 4), 128);
+        var failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, self->m_psz, bufferLength);
         // 122 is ERROR_INSUFFICIENT_BUFFER. The method asks for the exact size, grows the buffer
         // and tries once more. Any other failure throws.
         if (failed && GetLastError() == ErrorInsufficientBuffer)
         {
             bufferLength = MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, null, 0);
-            AllocateWideBuffer((char**)(&self->m_psz), bufferLength, (char*)((nint)self + 4), 128);
-            failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, (char*)self->m_psz, bufferLength);
+            AllocateWideBuffer(&self->m_psz, bufferLength, (char*)((nint)self + 4), 128);
+            failed = 0 == MultiByteToWideChar(nCodePage, 0u, psz, sourceLength, self->m_psz, bufferLength);
         }
 
         if (failed)
@@ -1934,13 +1934,13 @@ internal partial class Module1
 
         var sourceLength = lstrlenW(psz) + 1;
         var bufferLength = sourceLength * 4;
-        AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
-        var failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->m_psz, bufferLength, null, null);
+        AllocateAnsiBuffer(&self->m_psz, bufferLength, (sbyte*)((nint)self + 4), 128);
+        var failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, self->m_psz, bufferLength, null, null);
         if (failed && GetLastError() == ErrorInsufficientBuffer)
         {
             bufferLength = WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, null, 0, null, null);
-            AllocateAnsiBuffer((sbyte**)(&self->m_psz), bufferLength, (sbyte*)((nint)self + 4), 128);
-            failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, (sbyte*)self->m_psz, bufferLength, null, null);
+            AllocateAnsiBuffer(&self->m_psz, bufferLength, (sbyte*)((nint)self + 4), 128);
+            failed = 0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, sourceLength, self->m_psz, bufferLength, null, null);
         }
 
         if (failed)
